@@ -14,7 +14,7 @@ namespace SalaireAlgerie.Infrastructure
         public IRepository<Credit> creditRepository;
         public IRepository<Debit> debitRepository;
         /// <summary>
-        /// Never assigned in the constructor, so it stays null unless a caller sets it.
+        /// Works on the shared SalarixDAL instance that every repository uses.
         /// </summary>
         public UnitOfWork unitOfWork;
 
@@ -26,7 +26,7 @@ namespace SalaireAlgerie.Infrastructure
             monthRepository = new MonthRepository();
             creditRepository = new CreditRepository();
             debitRepository = new DebitRepository();
-
+            unitOfWork = new UnitOfWork(database);
 
         }
 

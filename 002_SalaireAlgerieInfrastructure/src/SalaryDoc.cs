@@ -23,12 +23,14 @@ namespace SalaireAlgerie.Infrastructure
         }
 
         /// <summary>
-        /// Always returns -1 and writes nothing.
+        /// Saves the payslip as printSalaryDoc does, without opening it in Word or printing it, and
+        /// returns its status.
         /// </summary>
         public int saveSalaryDoc(Employee e, Salary s, Month m, List<Credit> c, List<Debit> d,
             CompanyInfos ci, PrintSettings printSettings)
         {
-            return -1;
+            return printSalaryDoc(e, s, m, c, d, ci, new PrintSettings(false, false, printSettings.PrinterName,
+                printSettings.NumberOfCopies, printSettings.LogoHeader, printSettings.LogoPage, printSettings.LogoPath, printSettings.WorkPath));
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using System;
-
 namespace SalaireAlgerie.Infrastructure
 {/// <summary>
 /// Represent the UnitOfWork that interact with Employee Repository
@@ -8,6 +6,8 @@ namespace SalaireAlgerie.Infrastructure
     {
         //present the database used
         private System.Data.Entity.DbContext database;
+        //the transaction opened by BeginTransaction, until it is committed or rolled back
+        private System.Data.Entity.DbContextTransaction transaction;
 
 
         /// <summary>
@@ -17,7 +17,7 @@ namespace SalaireAlgerie.Infrastructure
 
         public void BeginTransaction()
         {
-            throw new NotImplementedException();
+            transaction = database.Database.BeginTransaction();
         }
         /// <summary>
         /// Allows Saving changes made after all methods executed.
@@ -25,13 +25,25 @@ namespace SalaireAlgerie.Infrastructure
         public void Commit()
         {
             // Saves every pending change tracked by the context, not only those made through this
-            // unit of work.
+            // unit of work; then commits the transaction this unit of work opened, if any.
             database.SaveChanges();
+            if (transaction != null)
+            {
+                transaction.Commit();
+                EndTransaction();
+            }
         }
 
         public void Rollback()
         {
-            throw new NotImplementedException();
+            transaction.Rollback();
+            EndTransaction();
+        }
+
+        private void EndTransaction()
+        {
+            transaction.Dispose();
+            transaction = null;
         }
     }
 }
