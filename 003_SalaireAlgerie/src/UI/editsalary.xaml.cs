@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Business.Entities;
+using SalaireAlgerie.Business;
 using SalaireAlgerie.UI.Common;
 
 namespace SalaireAlgerie.UI

@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace SalaireAlgerie
+{
+    /// <summary>
+    /// The program's start: opens MainWindow.
+    /// </summary>
+    public partial class App : Application
+    {
+    }
+}
