@@ -20,6 +20,10 @@ namespace SalaireAlgerie
 			InitializeComponent();
 			log.Info("application intialized");
 
+			// Filled before the data context is set, so the bound selected indexes find their items.
+			this.Month.ItemsSource = Enum.GetValues(typeof(MonthEnum));
+			this.Year.ItemsSource = Enum.GetValues(typeof(YearEnum));
+
 			// Every window that uses the shared main view model sees the same object.
 			this.DataContext = UI.Common.MainViewModel.GetInstance();
 

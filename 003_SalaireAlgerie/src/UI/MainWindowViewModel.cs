@@ -166,6 +166,7 @@ namespace SalaireAlgerie.UI
             if (SelectedSalary != null)
             {
                 salary.salary.SalaireDeBase = SelectedSalary.salary.SalaireDeBase;
+                _salaryRepository.Update(salary.salary);
                 Sync_ui_with_repository();
             }
         }
@@ -291,9 +292,9 @@ namespace SalaireAlgerie.UI
             Credit _credit = new Credit(SelectedCredit.Label, SelectedCredit.Value, SelectedCredit.Quantity, SelectedSalary.salary.MonthId);
             SelectedSalary.credits.Add(new CreditContainer(_credit, AddCreditCommand, DeleteCreditCommand));
 
-            // A credit lowers the net to pay by its value; for example, net 40000 minus credit 500
-            // gives 39500.
-            SelectedSalary.salary.NetApayer -= _credit.Value;
+            // A credit raises the net to pay by its value, as in Salary.getNetAPayer; for example,
+            // net 40000 plus credit 500 gives 40500.
+            SelectedSalary.salary.NetApayer += _credit.Value;
 
             _creditRepository.Create(_credit);
             // The total is rebuilt from all listed credits rather than adjusted by one, so it
@@ -319,7 +320,7 @@ namespace SalaireAlgerie.UI
             if (_credit != null)
             {
                 SelectedSalary.salary.Credits -= _credit.Value;
-                SelectedSalary.salary.NetApayer += _credit.Value;
+                SelectedSalary.salary.NetApayer -= _credit.Value;
                 _creditRepository.Delete(_credit);
             }
             SelectedSalary.credits.Remove(_creditContainer);
@@ -334,8 +335,8 @@ namespace SalaireAlgerie.UI
             Debit _debit = new Debit(SelectedDebit.Label, SelectedDebit.Value, SelectedDebit.Quantity, SelectedSalary.salary.MonthId);
             SelectedSalary.debits.Add(new DebitContainer(_debit, AddDebitCommand, DeleteDebitCommand));
 
-            // A debit raises the net to pay by its value. This is the mirror of AddCredit.
-            SelectedSalary.salary.NetApayer += _debit.Value;
+            // A debit lowers the net to pay by its value. This is the mirror of AddCredit.
+            SelectedSalary.salary.NetApayer -= _debit.Value;
 
             _debitRepository.Create(_debit);
             // Rebuilt from every listed debit, as for credits.
@@ -359,7 +360,7 @@ namespace SalaireAlgerie.UI
             if (_debit != null)
             {
                 SelectedSalary.salary.Debits -= _debit.Value;
-                SelectedSalary.salary.NetApayer -= _debit.Value;
+                SelectedSalary.salary.NetApayer += _debit.Value;
                 _debitRepository.Delete(_debit);
             }
             SelectedSalary.debits.Remove(_debitContainer);
@@ -461,7 +462,7 @@ namespace SalaireAlgerie.UI
 
         public ObservableCollection<EmployeeContainer> GetSearchResultsEmployee(object query)
         {
-            var queryText = "Am".ToLower();
+            var queryText = ((string)query).ToLower();
 
 
 
