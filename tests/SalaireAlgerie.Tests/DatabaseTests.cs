@@ -23,9 +23,10 @@ namespace SalaireAlgerie.Tests
         public DBRepo Repo { get; }
 
         /// <summary>
-        /// Reads one value straight from the file, past Entity Framework.
+        /// Runs one statement straight on the file, past Entity Framework, and returns the first
+        /// value it reads.
         /// </summary>
-        public object Read(string sql, string id)
+        public object Query(string sql, string id)
         {
             using (var connection = new SQLiteConnection("data source=salarix.db"))
             {
@@ -53,7 +54,7 @@ namespace SalaireAlgerie.Tests
         {
             foreach (var table in new[] { "Employees", "Salaries", "Months", "Credits", "Debits" })
             {
-                Assert.Equal(table, this.database.Read("SELECT name FROM sqlite_master WHERE type = 'table' AND name = @id", table));
+                Assert.Equal(table, this.database.Query("SELECT name FROM sqlite_master WHERE type = 'table' AND name = @id", table));
             }
         }
 
@@ -101,19 +102,17 @@ namespace SalaireAlgerie.Tests
         public void RowsStoredByAnEarlierRunAreRead()
         {
             var id = Guid.NewGuid().ToString();
-            using (var connection = new SQLiteConnection("data source=salarix.db"))
-            {
-                connection.Open();
-                var command = new SQLiteCommand("INSERT INTO Salaries VALUES (@id, 39757.6, 40000, 51400, 44800, 47368, 0, 7610.4, 47368, 6600, 800, 4000, 44800, 4032, 51400, 11642.4, 0, 0, 'month-4', 300)", connection);
-                command.Parameters.AddWithValue("@id", id);
-                command.ExecuteNonQuery();
-            }
+            this.database.Query("INSERT INTO Salaries VALUES (@id, 39757.6, 40000, 51400, 44800, 47368, 0, 7610.4, 47368, 6600, 800, 4000, 44800, 4032, 51400, 11642.4, 0, 0, 'month-4', 300)", id);
+            this.database.Query("INSERT INTO Employees VALUES (@id, 'Karim', 'Benali', 35, '1990-05-17 00:00:00', 'Oran', 'Rue', '9', 'Chef', 'Siege', '1/1', '0099')", id);
 
             var salary = this.repo.salaryRepository.GetById(id);
+            var employee = this.repo.employeeRepository.GetById(id);
 
             Assert.Equal(39757.6m, salary.NetApayer);
             Assert.Equal("month-4", salary.MonthId);
             Assert.Equal(300m, salary.BasketPremium);
+            Assert.Equal("Benali", employee.LastName);
+            Assert.Equal(new DateTime(1990, 5, 17), employee.DateOfBirth);
         }
 
         [Fact]
@@ -126,7 +125,7 @@ namespace SalaireAlgerie.Tests
             this.repo.unitOfWork.Rollback();
 
             Assert.Null(this.repo.employeeRepository.GetById(employee.Id));
-            Assert.Null(this.database.Read("SELECT Id FROM Employees WHERE Id = @id", employee.Id));
+            Assert.Null(this.database.Query("SELECT Id FROM Employees WHERE Id = @id", employee.Id));
         }
 
         [Fact]
@@ -139,7 +138,7 @@ namespace SalaireAlgerie.Tests
             employee.Matricule = "42";
             this.repo.unitOfWork.Commit();
 
-            Assert.Equal("42", this.database.Read("SELECT Matricule FROM Employees WHERE Id = @id", employee.Id));
+            Assert.Equal("42", this.database.Query("SELECT Matricule FROM Employees WHERE Id = @id", employee.Id));
         }
 
         private static Employee NewEmployee(string lastName)
@@ -157,11 +156,11 @@ namespace SalaireAlgerie.Tests
 
             change(entity);
             repository.Update(entity);
-            Assert.Equal(changed, this.database.Read(readChange, entity.Id));
+            Assert.Equal(changed, this.database.Query(readChange, entity.Id));
 
             repository.Delete(entity);
             Assert.Null(repository.GetById(entity.Id));
-            Assert.Null(this.database.Read(readChange, entity.Id));
+            Assert.Null(this.database.Query(readChange, entity.Id));
         }
     }
 }
