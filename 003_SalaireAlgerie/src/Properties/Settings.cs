@@ -4,7 +4,7 @@ namespace SalaireAlgerie.Properties
 {
     /// <summary>
     /// The user's settings, saved when the main window closes. The defaults are the values that
-    /// Paramètres' reset sets.
+    /// MainWindowViewModel.ResetDefaultSettings sets.
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
