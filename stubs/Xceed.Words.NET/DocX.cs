@@ -123,7 +123,6 @@ namespace Xceed.Words.NET
         internal readonly W.Paragraph element;
         private readonly W.ParagraphProperties properties;
         private W.Run lastRun;
-        private Alignment alignment;
 
         internal Paragraph()
         {
@@ -133,13 +132,8 @@ namespace Xceed.Words.NET
 
         public Alignment Alignment
         {
-            get
-            {
-                return this.alignment;
-            }
             set
             {
-                this.alignment = value;
                 var justification = value == Alignment.center ? W.JustificationValues.Center
                     : value == Alignment.right ? W.JustificationValues.Right : W.JustificationValues.Left;
                 this.properties.Justification = new W.Justification { Val = justification };
@@ -234,10 +228,6 @@ namespace Xceed.Words.NET
         /// </summary>
         public double Width
         {
-            get
-            {
-                return int.Parse(this.width.Width) / 20.0;
-            }
             set
             {
                 this.width.Width = ((int)(value * 20)).ToString();
@@ -272,8 +262,6 @@ namespace Xceed.Words.NET
         internal readonly W.Table element;
         private readonly W.TableProperties properties;
         private readonly int columnCount;
-        private TableDesign design;
-        private AutoFit autoFit;
 
         internal Table(int rowCount, int columnCount)
         {
@@ -299,13 +287,8 @@ namespace Xceed.Words.NET
         /// </summary>
         public TableDesign Design
         {
-            get
-            {
-                return this.design;
-            }
             set
             {
-                this.design = value;
                 var line = value == TableDesign.TableGrid ? W.BorderValues.Single : W.BorderValues.None;
                 this.properties.TableBorders = new W.TableBorders(
                     new W.TopBorder { Val = line, Size = 4 },
@@ -322,13 +305,8 @@ namespace Xceed.Words.NET
         /// </summary>
         public AutoFit AutoFit
         {
-            get
-            {
-                return this.autoFit;
-            }
             set
             {
-                this.autoFit = value;
                 this.properties.TableLayout = new W.TableLayout { Type = W.TableLayoutValues.Fixed };
             }
         }
