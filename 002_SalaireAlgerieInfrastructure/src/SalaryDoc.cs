@@ -337,7 +337,7 @@ namespace SalaireAlgerie.Infrastructure
             }
 
             Console.WriteLine(Doc1.Application.ActivePrinter);
-            Doc1.PrintOut();
+            Doc1.PrintOut(Copies: printerSettings.NumberOfCopies);
             Doc1.Close();
             app.Quit();
         }

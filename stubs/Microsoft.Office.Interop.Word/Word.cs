@@ -1,6 +1,6 @@
 // Replacement for Microsoft.Office.Interop.Word, which NuGet does not serve here: a plain stand-in for
 // Word, a host program, with only the members that SalaryDoc.PrintDocx calls. Nothing is opened in
-// Word; PrintOut writes one line naming the document and the printer.
+// Word; PrintOut writes one line naming the document, the printer and the number of copies.
 using System;
 
 namespace Microsoft.Office.Interop.Word
@@ -49,9 +49,9 @@ namespace Microsoft.Office.Interop.Word
 
         public string FullName { get; }
 
-        public void PrintOut()
+        public void PrintOut(int Copies = 1)
         {
-            Console.WriteLine("PrintOut: " + this.FullName + " on printer '" + this.Application.ActivePrinter + "'");
+            Console.WriteLine("PrintOut: " + this.FullName + " on printer '" + this.Application.ActivePrinter + "', copies: " + Copies);
         }
 
         public void Close()

@@ -39,9 +39,9 @@ namespace SalaireAlgerie.Tests
 
         private string PayslipPath => this.WorkPath + "\\MARS-Y2020\\Doe John.docx";
 
-        private PrintSettings Settings(bool displayFileInWord, bool print, string logoPath = "missing.png")
+        private PrintSettings Settings(bool displayFileInWord, bool print, string logoPath = "missing.png", int copies = 1)
         {
-            return new PrintSettings(displayFileInWord, print, "Bureau", 1, true, true, logoPath, this.WorkPath);
+            return new PrintSettings(displayFileInWord, print, "Bureau", copies, true, true, logoPath, this.WorkPath);
         }
 
         [Fact]
@@ -107,14 +107,14 @@ namespace SalaireAlgerie.Tests
             try
             {
                 new SalaryDoc().printSalaryDoc(this.employee, this.salary, this.month, this.credits, this.debits,
-                    this.company, this.Settings(false, true));
+                    this.company, this.Settings(false, true, copies: 2));
             }
             finally
             {
                 Console.SetOut(console);
             }
 
-            Assert.Contains("PrintOut: " + this.PayslipPath + " on printer 'Bureau'", output.ToString());
+            Assert.Contains("PrintOut: " + this.PayslipPath + " on printer 'Bureau', copies: 2", output.ToString());
         }
 
         [Fact]
