@@ -55,9 +55,8 @@ namespace SalaireAlgerie.Business
             this.Retenu_SS = this.Retenu_SSBase * Parameters.RETENUE_SS;
             this.PRIME_DE_PANIER = this.BasketPremium * month.Jours_ouvrables;
             this.Retenue_IRGBase = this.Retenu_SSBase + this.PRIME_DE_PANIER - this.Retenu_SS;
-            // IRG is linear in its base with no lower bound: (base − 30000) × 0.3 + 2400. A base
-            // below 22000 gives a negative deduction.
-            this.Retenue_IRG = ((this.Retenue_IRGBase - 30000) * 0.3m + 4000) - 1600;
+            // IRG is linear in its base: (base − 30000) × 0.3 + 2400, and 0 for a base below 22000.
+            this.Retenue_IRG = Math.Max(0, ((this.Retenue_IRGBase - 30000) * 0.3m + 4000) - 1600);
 
 
             this.Salaire_soumis_a_SS = this.Retenu_SSBase;
@@ -105,7 +104,7 @@ namespace SalaireAlgerie.Business
             this.Retenu_SS = this.Retenu_SSBase * Parameters.RETENUE_SS;
             this.PRIME_DE_PANIER = Parameters.PRIME_DE_PANIER * (Decimal)month.Jours_ouvrables;
             this.Retenue_IRGBase = this.Retenu_SSBase + this.PRIME_DE_PANIER - this.Retenu_SS;
-            this.Retenue_IRG = ((this.Retenue_IRGBase - 30000) * 0.3m + 4000) - 1600;
+            this.Retenue_IRG = Math.Max(0, ((this.Retenue_IRGBase - 30000) * 0.3m + 4000) - 1600);
 
 
             this.Salaire_soumis_a_SS = this.Retenu_SSBase;

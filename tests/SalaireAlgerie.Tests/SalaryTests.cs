@@ -26,6 +26,19 @@ namespace SalaireAlgerie.Tests
         }
 
         [Fact]
+        public void NoIncomeTaxIsWithheldBelowItsThreshold()
+        {
+            // IRG base 10192 + 6600 = 16792, under 22000.
+            var salary = new Salary(10000, 300, March.Id);
+
+            var net = salary.getNetAPayer(March, new List<Credit>(), new List<Debit>());
+
+            Assert.Equal(0m, salary.Retenue_IRG);
+            Assert.Equal(salary.GainsTotal - salary.Retenu_SS, net);
+            Assert.Equal(net, salary.getNetAPayer(March));
+        }
+
+        [Fact]
         public void CreditsAreAddedAndDebitsSubtractedOnceOnEveryCall()
         {
             var salary = new Salary(40000, 300, March.Id);
