@@ -244,8 +244,8 @@ namespace SalaireAlgerie.UI
                 _salary.salary.SalaireDeBase = SelectedSalary.salary.SalaireDeBase;
                 _salary.month.Jours_ouvrables = SelectedSalary.month.Jours_ouvrables;
 
-                _salaryRepository.Update(SelectedSalary.salary);
-                _monthRepository.Update(SelectedSalary.month);
+                _salaryRepository.Update(_salary.salary);
+                _monthRepository.Update(_salary.month);
 
 
 
