@@ -63,7 +63,7 @@ namespace SalaireAlgerie.Infrastructure
                     // guard against creating the table twice.
                     Database.ExecuteSqlCommand(@"CREATE TABLE `Employees` (`Id`	TEXT NOT NULL,`FirstName`	TEXT NOT NULL,`LastName`	TEXT NOT NULL,	`Age`	NUMERIC NOT NULL,	`DateOfBirth`	TEXT NOT NULL,	`PlaceOfBirth`	TEXT NOT NULL,	`Address`	TEXT NOT NULL,	`Matricule`	TEXT NOT NULL,	`PosteDeTravail`	TEXT NOT NULL,	`Affectation`	TEXT NOT NULL,	`Classification`	TEXT NOT NULL,	`NSS`	TEXT NOT NULL); ");
                 }
-                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); }
+                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); throw; }
             }
             //create salary table
             List<SalaireAlgerie.Business.Salary> salaries = null;
@@ -77,7 +77,7 @@ namespace SalaireAlgerie.Infrastructure
                     // declared, so the link is kept only by the code that writes the rows.
                     Database.ExecuteSqlCommand(@"CREATE TABLE `Salaries` (`Id`	TEXT NOT NULL,`NetApayer`	REAL NOT NULL,`SalaireDeBase`	REAL NOT NULL,`SalaireBrutGlobal`	REAL NOT NULL,`Salaire_soumis_a_SS`	REAL NOT NULL,`Salaire_soumis_a_IRG`	REAL NOT NULL,	`Salaire_Brut_Global`	REAL NOT NULL,`Retenue_IRG`	REAL NOT NULL,`Retenue_IRGBase`	REAL NOT NULL,`PRIME_DE_PANIER`	REAL NOT NULL,	`GainIEP`	REAL NOT NULL,`GainPRI`	REAL NOT NULL,`Retenu_SSBase`	REAL NOT NULL,`Retenu_SS`	REAL NOT NULL,`GainsTotal`	REAL NOT NULL,`RetenuesTotal`	REAL NOT NULL,`Credits`	REAL NOT NULL,`Debits`	REAL NOT NULL,`MonthId`	TEXT NOT NULL,`BasketPremium`	REAL NOT NULL);");
                 }
-                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); }
+                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); throw; }
             }
             //create month table
             List<SalaireAlgerie.Business.Month> months = null;
@@ -91,7 +91,7 @@ namespace SalaireAlgerie.Infrastructure
                     // constraint.
                     Database.ExecuteSqlCommand(@"CREATE TABLE `Months` (`Id`	TEXT NOT NULL,`month`	INTEGER NOT NULL,`year`	INTEGER NOT NULL,	`Jours_ouvrables`	INTEGER NOT NULL,	`EmployeeId`	TEXT NOT NULL,	`monthName`	TEXT NOT NULL);");
                 }
-                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); }
+                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); throw; }
             }
 
             //create credit table
@@ -106,7 +106,7 @@ namespace SalaireAlgerie.Infrastructure
                     // MonthId.
                     Database.ExecuteSqlCommand(@"CREATE TABLE `Credits` (	`Id`	TEXT NOT NULL,	`MonthId`	TEXT NOT NULL,	`Quantity`	INTEGER NOT NULL,	`Label`	TEXT NOT NULL,	`Value`	REAL NOT NULL);");
                 }
-                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); }
+                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); throw; }
             }
             //create debit table
             List<SalaireAlgerie.Business.Debit> debits = null;
@@ -118,7 +118,7 @@ namespace SalaireAlgerie.Infrastructure
                 {
                     Database.ExecuteSqlCommand(@"CREATE TABLE `Debits` (	`Id` TEXT NOT NULL,	`MonthId`	TEXT NOT NULL,	`Quantity`	INTEGER NOT NULL,	`Label`	TEXT NOT NULL,	`Value`	REAL NOT NULL);");
                 }
-                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); }
+                catch (Exception errr) { Console.WriteLine("expection creating databse " + errr); throw; }
             }
         }
 

@@ -48,9 +48,9 @@ namespace SalaireAlgerie.Infrastructure
             var logoPath = printSettings.LogoPath;
 
             if (!Directory.Exists(defaultPath)) Directory.CreateDirectory(defaultPath);
-            // The file is named after the employee, so two employees with the same last and first
-            // name in one month overwrite each other's payslip.
-            var salaryDocName = defaultPath + "\\" + employee.LastName + " " + employee.FirstName + ".docx";
+            // The file is named after the employee and its id, so two employees with the same last
+            // and first name in one month each keep their own payslip.
+            var salaryDocName = defaultPath + "\\" + employee.LastName + " " + employee.FirstName + " " + employee.Id + ".docx";
 
             //Create a document
             var document = DocX.Create(salaryDocName, DocumentTypes.Document);
@@ -322,24 +322,35 @@ namespace SalaireAlgerie.Infrastructure
 
         /// <summary>
         /// Prints through Word automation: starts a Word instance, opens the saved file, prints it,
-        /// then closes the file and quits Word.
+        /// then closes the file and quits Word, even when opening or printing fails.
         /// </summary>
         private void PrintDocx(string filepath, PrintSettings printerSettings)
         {
             var app = new Microsoft.Office.Interop.Word.Application();
-            var Doc = app.Documents;
-            var Doc1 = Doc.Open(filepath);
-
-            // A null or empty name keeps Word's current default printer.
-            if (printerSettings.PrinterName != null && !printerSettings.PrinterName.Equals(""))
+            try
             {
-                Doc1.Application.ActivePrinter = printerSettings.PrinterName;
-            }
+                var Doc = app.Documents;
+                var Doc1 = Doc.Open(filepath);
+                try
+                {
+                    // A null or empty name keeps Word's current default printer.
+                    if (printerSettings.PrinterName != null && !printerSettings.PrinterName.Equals(""))
+                    {
+                        Doc1.Application.ActivePrinter = printerSettings.PrinterName;
+                    }
 
-            Console.WriteLine(Doc1.Application.ActivePrinter);
-            Doc1.PrintOut(Copies: printerSettings.NumberOfCopies);
-            Doc1.Close();
-            app.Quit();
+                    Console.WriteLine(Doc1.Application.ActivePrinter);
+                    Doc1.PrintOut(Copies: printerSettings.NumberOfCopies);
+                }
+                finally
+                {
+                    Doc1.Close();
+                }
+            }
+            finally
+            {
+                app.Quit();
+            }
         }
     }
 }

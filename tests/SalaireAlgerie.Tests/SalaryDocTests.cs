@@ -37,7 +37,7 @@ namespace SalaireAlgerie.Tests
 
         private string WorkPath => Path.Combine(this.folder, "Bulletin");
 
-        private string PayslipPath => this.WorkPath + "\\MARS-Y2020\\Doe John.docx";
+        private string PayslipPath => this.WorkPath + "\\MARS-Y2020\\Doe John " + this.employee.Id + ".docx";
 
         private PrintSettings Settings(bool displayFileInWord, bool print, string logoPath = "missing.png", int copies = 1)
         {
