@@ -102,7 +102,7 @@ namespace SalaireAlgerie.Business
             this.GainPRI = Parameters.PRI * this.SalaireDeBase;
             this.Retenu_SSBase = this.SalaireDeBase + this.GainIEP + this.GainPRI;
             this.Retenu_SS = this.Retenu_SSBase * Parameters.RETENUE_SS;
-            this.PRIME_DE_PANIER = Parameters.PRIME_DE_PANIER * (Decimal)month.Jours_ouvrables;
+            this.PRIME_DE_PANIER = Parameters.PRIME_DE_PANIER * month.Jours_ouvrables;
             this.Retenue_IRGBase = this.Retenu_SSBase + this.PRIME_DE_PANIER - this.Retenu_SS;
             this.Retenue_IRG = Math.Max(0, ((this.Retenue_IRGBase - 30000) * 0.3m + 4000) - 1600);
 

@@ -40,7 +40,7 @@ namespace SalaireAlgerie.Infrastructure
         {
             // SingleOrDefault returns null when no month has this id and throws if more than one
             // does.
-            return database.Months.SingleOrDefault(Month => Month.Id == id);
+            return database.Months.SingleOrDefault(month => month.Id == id);
         }
 
         public void Update(Month month)

@@ -50,11 +50,11 @@ namespace SalaireAlgerie.Infrastructure
         protected void CreateTablesIfNotExist()
         {
             //create Employee table
-            List<SalaireAlgerie.Business.Employee> ss = null;
+            List<SalaireAlgerie.Business.Employee> employees = null;
             // A missing table makes this query throw, leaving the list null; an existing but empty
             // table yields an empty list, so no creation is attempted for it.
-            try { ss = Employees.AsQueryable().ToList<SalaireAlgerie.Business.Employee>(); } catch (Exception ex) { Console.WriteLine("expection in database :" + ex);}
-            if (ss == null) {
+            try { employees = Employees.AsQueryable().ToList<SalaireAlgerie.Business.Employee>(); } catch (Exception ex) { Console.WriteLine("expection in database :" + ex);}
+            if (employees == null) {
                 Console.WriteLine("need to Create Employee table");
                 try
                 {

@@ -37,7 +37,7 @@ namespace SalaireAlgerie.Infrastructure
         /// Returns 0 after the payslip is saved, and -1 only when saving fails; opening and
         /// printing run after the save.
         /// </summary>
-        public int printSalaryDoc(Employee employee, Salary salary, Month month, List<Credit> credtis,
+        public int printSalaryDoc(Employee employee, Salary salary, Month month, List<Credit> credits,
             List<Debit> debits,
             CompanyInfos companyInfos, PrintSettings printSettings)
         {
@@ -161,7 +161,7 @@ namespace SalaireAlgerie.Infrastructure
             table.AutoFit = AutoFit.ColumnWidth;
             table.Design = TableDesign.TableGrid;
             table.Rows[0].Cells[0].Paragraphs[0].Append("Matricule").Bold();
-            table.Rows[0].Cells[1].Paragraphs[0].Append(employee.Matricule.ToString());
+            table.Rows[0].Cells[1].Paragraphs[0].Append(employee.Matricule);
 
             table.Rows[1].Cells[0].Paragraphs[0].Append("Nom et prénom").Bold();
             table.Rows[1].Cells[1].Paragraphs[0].Append(employee.LastName + " " + employee.FirstName);
@@ -241,7 +241,7 @@ namespace SalaireAlgerie.Infrastructure
 
             document.InsertParagraph();
             // Extra pay lines fill the Gain column and leave Retenue empty.
-            foreach (var credit in credtis)
+            foreach (var credit in credits)
             {
                 var r = t.InsertRow();
                 r.Cells[0].Paragraphs[0].Append(credit.Label).Bold();
@@ -329,22 +329,21 @@ namespace SalaireAlgerie.Infrastructure
             var app = new Microsoft.Office.Interop.Word.Application();
             try
             {
-                var Doc = app.Documents;
-                var Doc1 = Doc.Open(filepath);
+                var document = app.Documents.Open(filepath);
                 try
                 {
                     // A null or empty name keeps Word's current default printer.
                     if (printerSettings.PrinterName != null && !printerSettings.PrinterName.Equals(""))
                     {
-                        Doc1.Application.ActivePrinter = printerSettings.PrinterName;
+                        document.Application.ActivePrinter = printerSettings.PrinterName;
                     }
 
-                    Console.WriteLine(Doc1.Application.ActivePrinter);
-                    Doc1.PrintOut(Copies: printerSettings.NumberOfCopies);
+                    Console.WriteLine(document.Application.ActivePrinter);
+                    document.PrintOut(Copies: printerSettings.NumberOfCopies);
                 }
                 finally
                 {
-                    Doc1.Close();
+                    document.Close();
                 }
             }
             finally

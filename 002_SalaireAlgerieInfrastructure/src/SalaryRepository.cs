@@ -40,7 +40,7 @@ namespace SalaireAlgerie.Infrastructure
         {
             // SingleOrDefault returns null when no salary has this id and throws if more than one
             // does.
-            return database.Salaries.SingleOrDefault(Salary => Salary.Id == id);
+            return database.Salaries.SingleOrDefault(salary => salary.Id == id);
         }
 
         public void Update(Salary salary)

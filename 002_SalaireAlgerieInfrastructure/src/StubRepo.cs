@@ -17,12 +17,12 @@ namespace SalaireAlgerie.Infrastructure
         /// </summary>
         public StubRepo()
         {
-            init_datatabse();
+            init_database();
         }
         /// <summary>
         /// Hardcoded Stubb
         /// </summary>
-        private void init_datatabse()
+        private void init_database()
         {
             employeeRepository = new Repository<SalaireAlgerie.Business.Employee>();
             salaryRepository = new Repository<SalaireAlgerie.Business.Salary>();
