@@ -12,7 +12,7 @@ namespace SalaireAlgerie.UI
 public partial class AddEmployee:Window
 {
 public Employee SelectedEmployee {get;set;}
-public Employee referanceEmployee;
+public Employee referenceEmployee;
 
 public AddEmployee(Employee selectedEmployee)
 {
@@ -23,7 +23,7 @@ SelectedEmployee=new Employee("",""	,0,new DateTime(1970,1,2),"","","","","","",
 DataContext=this;
 // The caller's record is filled in place; the caller must pass a non-null employee and read it
 // back after the dialog closes.
-referanceEmployee=selectedEmployee;
+referenceEmployee=selectedEmployee;
 }
 
 
@@ -31,17 +31,17 @@ void AddEmployeeCommand(object sender,RoutedEventArgs e)
 {
 // Closing with Fermer or the window's close button skips this copy and leaves the caller's record
 // as it was.
-referanceEmployee.FirstName=SelectedEmployee.FirstName;
-referanceEmployee.LastName=SelectedEmployee.LastName;
-referanceEmployee.Age=SelectedEmployee.Age;
-referanceEmployee.DateOfBirth=SelectedEmployee.DateOfBirth;
-referanceEmployee.PlaceOfBirth=SelectedEmployee.PlaceOfBirth;
-referanceEmployee.Address=SelectedEmployee.Address;
-referanceEmployee.Matricule=SelectedEmployee.Matricule;
-referanceEmployee.PosteDeTravail=SelectedEmployee.PosteDeTravail;
-referanceEmployee.Affectation=SelectedEmployee.Affectation;
-referanceEmployee.Classification=SelectedEmployee.Classification;
-referanceEmployee.NSS=SelectedEmployee.NSS;
+referenceEmployee.FirstName=SelectedEmployee.FirstName;
+referenceEmployee.LastName=SelectedEmployee.LastName;
+referenceEmployee.Age=SelectedEmployee.Age;
+referenceEmployee.DateOfBirth=SelectedEmployee.DateOfBirth;
+referenceEmployee.PlaceOfBirth=SelectedEmployee.PlaceOfBirth;
+referenceEmployee.Address=SelectedEmployee.Address;
+referenceEmployee.Matricule=SelectedEmployee.Matricule;
+referenceEmployee.PosteDeTravail=SelectedEmployee.PosteDeTravail;
+referenceEmployee.Affectation=SelectedEmployee.Affectation;
+referenceEmployee.Classification=SelectedEmployee.Classification;
+referenceEmployee.NSS=SelectedEmployee.NSS;
 this.Close();
 }
 

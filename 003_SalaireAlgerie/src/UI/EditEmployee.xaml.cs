@@ -12,7 +12,7 @@ namespace SalaireAlgerie.UI
 public partial class EditEmployee:Window
 {
 public Employee SelectedEmployee {get;set;}
-public Employee referanceEmployee;
+public Employee referenceEmployee;
 
 public EditEmployee(Employee selectedEmployee)
 {
@@ -20,37 +20,37 @@ InitializeComponent();
 // The form binds to a separate copy so that Fermer discards edits; only Enregistrer writes them
 // back.
 SelectedEmployee=new Employee("",""	,0,new DateTime(1970,1,1),"","","","","","","");
-referanceEmployee=selectedEmployee;
+referenceEmployee=selectedEmployee;
 // The fields are copied one by one, so a property added to Employee must be added here and in the
 // write-back below, or it will be reset or lost.
-SelectedEmployee.FirstName=referanceEmployee.FirstName;
-SelectedEmployee.LastName=referanceEmployee.LastName;
-SelectedEmployee.Age=referanceEmployee.Age;
-SelectedEmployee.DateOfBirth=referanceEmployee.DateOfBirth;
-SelectedEmployee.PlaceOfBirth=referanceEmployee.PlaceOfBirth;
-SelectedEmployee.Address=referanceEmployee.Address;
-SelectedEmployee.Matricule=referanceEmployee.Matricule;
-SelectedEmployee.PosteDeTravail=referanceEmployee.PosteDeTravail;
-SelectedEmployee.Affectation=referanceEmployee.Affectation;
-SelectedEmployee.Classification=referanceEmployee.Classification;
-SelectedEmployee.NSS=referanceEmployee.NSS;
+SelectedEmployee.FirstName=referenceEmployee.FirstName;
+SelectedEmployee.LastName=referenceEmployee.LastName;
+SelectedEmployee.Age=referenceEmployee.Age;
+SelectedEmployee.DateOfBirth=referenceEmployee.DateOfBirth;
+SelectedEmployee.PlaceOfBirth=referenceEmployee.PlaceOfBirth;
+SelectedEmployee.Address=referenceEmployee.Address;
+SelectedEmployee.Matricule=referenceEmployee.Matricule;
+SelectedEmployee.PosteDeTravail=referenceEmployee.PosteDeTravail;
+SelectedEmployee.Affectation=referenceEmployee.Affectation;
+SelectedEmployee.Classification=referenceEmployee.Classification;
+SelectedEmployee.NSS=referenceEmployee.NSS;
 // The data context is set after the copy so the bindings first read the existing values.
 DataContext=this;
 }
 void EditEmployeeCommand(object sender,RoutedEventArgs e)
 {
 // Only this handler changes the caller's record; every other way of closing leaves it as it was.
-referanceEmployee.FirstName=SelectedEmployee.FirstName;
-referanceEmployee.LastName=SelectedEmployee.LastName;
-referanceEmployee.Age=SelectedEmployee.Age;
-referanceEmployee.DateOfBirth=SelectedEmployee.DateOfBirth;
-referanceEmployee.PlaceOfBirth=SelectedEmployee.PlaceOfBirth;
-referanceEmployee.Address=SelectedEmployee.Address;
-referanceEmployee.Matricule=SelectedEmployee.Matricule;
-referanceEmployee.PosteDeTravail=SelectedEmployee.PosteDeTravail;
-referanceEmployee.Affectation=SelectedEmployee.Affectation;
-referanceEmployee.Classification=SelectedEmployee.Classification;
-referanceEmployee.NSS=SelectedEmployee.NSS;
+referenceEmployee.FirstName=SelectedEmployee.FirstName;
+referenceEmployee.LastName=SelectedEmployee.LastName;
+referenceEmployee.Age=SelectedEmployee.Age;
+referenceEmployee.DateOfBirth=SelectedEmployee.DateOfBirth;
+referenceEmployee.PlaceOfBirth=SelectedEmployee.PlaceOfBirth;
+referenceEmployee.Address=SelectedEmployee.Address;
+referenceEmployee.Matricule=SelectedEmployee.Matricule;
+referenceEmployee.PosteDeTravail=SelectedEmployee.PosteDeTravail;
+referenceEmployee.Affectation=SelectedEmployee.Affectation;
+referenceEmployee.Classification=SelectedEmployee.Classification;
+referenceEmployee.NSS=SelectedEmployee.NSS;
 this.Close();
 }
 

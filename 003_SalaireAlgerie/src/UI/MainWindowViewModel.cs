@@ -24,7 +24,7 @@ namespace SalaireAlgerie.UI
         public IRepository<Credit> _creditRepository;
         public IRepository<Debit> _debitRepository;
 
-        private int selectedMonth = 3;
+        private int selectedMonth = (int)MonthEnum.AVRL;
         private int selectedYear;
 
         public ObservableCollection<SalaryContainer> _salaries;
@@ -122,9 +122,9 @@ namespace SalaireAlgerie.UI
                 {
                     month = new Month(selectedMonth, SelectedYear, 22, em.Id);
 
-                    ObservableCollection<CreditContainer> _selectedCree = new ObservableCollection<CreditContainer>();
+                    ObservableCollection<CreditContainer> _selectedCre = new ObservableCollection<CreditContainer>();
                     ObservableCollection<DebitContainer> _selectedDeb = new ObservableCollection<DebitContainer>();
-                    setOfSalaries.Add(new SalaryContainer(em, new Salary(Properties.Settings.Default.SalaireDeBase, Parameters.PRIME_DE_PANIER, month.Id), month, _selectedCree, _selectedDeb, AddSalaryCommand, GetSalaryCommand, GetBaseSalaryCommand, EditSalaryCommand, DeleteSalaryCommand, GetSalaryDocCommand));
+                    setOfSalaries.Add(new SalaryContainer(em, new Salary(Properties.Settings.Default.SalaireDeBase, Parameters.PRIME_DE_PANIER, month.Id), month, _selectedCre, _selectedDeb, AddSalaryCommand, GetSalaryCommand, GetBaseSalaryCommand, EditSalaryCommand, DeleteSalaryCommand, GetSalaryDocCommand));
                 }
             }
 
@@ -214,7 +214,7 @@ namespace SalaireAlgerie.UI
             // collections are shared, so additions in the dialog go straight to the live row and
             // are stored at once by AddCredit/AddDebit.
             Month _month = new Month(_salary.month.month, _salary.month.year, _salary.month.Jours_ouvrables, _salary.month.EmployeeId);
-            Salary _salaryb = new Salary(_salary.salary.SalaireDeBase, _salary.salary.BasketPremium, _salary.salary.MonthId);
+            Salary _salaryCopy = new Salary(_salary.salary.SalaireDeBase, _salary.salary.BasketPremium, _salary.salary.MonthId);
 
             List<Credit> _creditList = new List<Credit>();
             foreach (var _creditContainer in _salary.credits)
@@ -223,15 +223,15 @@ namespace SalaireAlgerie.UI
             }
 
             List<Debit> _debitList = new List<Debit>();
-            foreach (var _debiette in _salary.debits)
+            foreach (var _debitContainer in _salary.debits)
             {
-                _debitList.Add(_debiette.debit);
+                _debitList.Add(_debitContainer.debit);
             }
 
             // Fills the net and related fields on the copy before the dialog shows them.
-            _salaryb.getNetAPayer(_month, _creditList, _debitList);
+            _salaryCopy.getNetAPayer(_month, _creditList, _debitList);
 
-            SelectedSalary = new SalaryContainer(_salary.employee, _salaryb, _month, _salary.credits, _salary.debits, null, null, null, null, null, null);
+            SelectedSalary = new SalaryContainer(_salary.employee, _salaryCopy, _month, _salary.credits, _salary.debits, null, null, null, null, null, null);
 
 
             EditSalary s = new EditSalary();
@@ -441,12 +441,12 @@ namespace SalaireAlgerie.UI
                 // go before the month itself. The employee is removed last.
                 while ((_month = _monthRepository.Get().AsQueryable().FirstOrDefault(x => x.EmployeeId == (string)parameter)) != null)
                 {
-                    Credit _Credit = null;
-                    while ((_Credit = _creditRepository.Get().AsQueryable().FirstOrDefault(x => x.MonthId == _month.Id)) != null)
-                        _creditRepository.Delete(_Credit);
-                    Debit _Debit = null;
-                    while ((_Debit = _debitRepository.Get().AsQueryable().FirstOrDefault(x => x.MonthId == _month.Id)) != null)
-                        _debitRepository.Delete(_Debit);
+                    Credit _credit = null;
+                    while ((_credit = _creditRepository.Get().AsQueryable().FirstOrDefault(x => x.MonthId == _month.Id)) != null)
+                        _creditRepository.Delete(_credit);
+                    Debit _debit = null;
+                    while ((_debit = _debitRepository.Get().AsQueryable().FirstOrDefault(x => x.MonthId == _month.Id)) != null)
+                        _debitRepository.Delete(_debit);
                     Salary _salary = _salaryRepository.Get().AsQueryable().FirstOrDefault(x => x.MonthId == _month.Id);
                     _salaryRepository.Delete(_salary);
 
@@ -693,20 +693,20 @@ namespace SalaireAlgerie.UI
 
                     salary = _salaryRepository.Get().AsQueryable().FirstOrDefault(s => s.MonthId == month.Id);
 
-                    List<Credit> Credits = _creditRepository.Get().AsQueryable().Where(c => c.MonthId == month.Id).ToList();
+                    List<Credit> credits = _creditRepository.Get().AsQueryable().Where(c => c.MonthId == month.Id).ToList();
 
                     _selectedCre = new ObservableCollection<CreditContainer>();
 
-                    foreach (Credit credite in Credits)
+                    foreach (Credit credit in credits)
                     {
-                        _selectedCre.Add(new CreditContainer(credite, AddCreditCommand, DeleteCreditCommand));
+                        _selectedCre.Add(new CreditContainer(credit, AddCreditCommand, DeleteCreditCommand));
                     }
 
                     _selectedDeb = new ObservableCollection<DebitContainer>();
 
-                    foreach (Debit debite in _debitRepository.Get().AsQueryable().Where(d => d.MonthId == month.Id).ToList())
+                    foreach (Debit debit in _debitRepository.Get().AsQueryable().Where(d => d.MonthId == month.Id).ToList())
                     {
-                        _selectedDeb.Add(new DebitContainer(debite, AddDebitCommand, DeleteDebitCommand));
+                        _selectedDeb.Add(new DebitContainer(debit, AddDebitCommand, DeleteDebitCommand));
                     }
 
                     // A Month with no Salary record is skipped, so that employee shows no payslip

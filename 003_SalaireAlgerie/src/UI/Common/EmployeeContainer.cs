@@ -15,7 +15,7 @@ namespace SalaireAlgerie.UI.Common
             AddEmployeeCommand = _add;
             GetEmployeeCommand = _get;
             EditEmployeeCommand = _edit;
-            DeleteEmployeeCommand = _delete; ;
+            DeleteEmployeeCommand = _delete;
         }
 
         public Employee employee { get; set; }
